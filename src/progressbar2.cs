@@ -32,9 +32,9 @@ public class progressbar2 : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider col) {
-		// Entry only counts while progessbar.add is true, but exit below resets whatever that flag
+		// Entry only counts while progressbarstartlevel.add is true, but exit below resets whatever that flag
 		// holds.
-		if (col.tag == "car" && progessbar.add) {
+		if (col.tag == "car" && progressbarstartlevel.add) {
 			done = true;
 			image2backgrnd.SetActive (true);
 			image1bar.fillAmount += 0.25f;
