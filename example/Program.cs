@@ -34,7 +34,8 @@ public class Level {
 	public string Play (string line) {
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words[0] == "wait") {
-			for (int frame = 0; frame < float.Parse (words[1], CultureInfo.InvariantCulture) * 60; frame++) {
+			float frames = float.Parse (words[1], CultureInfo.InvariantCulture) * 60;
+			for (int frame = 0; frame < frames; frame++) {
 				Time.deltaTime = Time.timeScale / 60;
 				foreach (MonoBehaviour zone in zones) {
 					zone.SendMessage ("Update");
