@@ -32,8 +32,7 @@ public class progressbar2 : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider col) {
-		// Entry only counts while progressbarstartlevel.add is true, but exit below resets whatever that flag
-		// holds.
+		// Entry only counts while progressbarstartlevel.add is true; exit below undoes only an entry that counted.
 		if (col.tag == "car" && progressbarstartlevel.add) {
 			done = true;
 			image2backgrnd.SetActive (true);
@@ -41,7 +40,7 @@ public class progressbar2 : MonoBehaviour {
 		}
 	}
 	void OnTriggerExit(Collider col) {
-		if (col.tag == "car") {
+		if (col.tag == "car" && done) {
 			done = false;
 			// Leaving restarts the full five-second countdown.
 			timer=5;

@@ -89,9 +89,10 @@ public class LevelTests {
 
 	[Fact]
 	public void CountdownZoneIgnoresEntryWhileAddIsOffAndLeavingClearsDone () {
-		Level level = Play (new Level ("level9"), "enter 2 car", "wait 6");
+		Level level = Play (new Level ("level9"), "enter 3 car", "enter 2 car", "exit 2 car");
+		Assert.Equal (0.25f, level.bar.fillAmount);
+		Play (level, "enter 2 car", "wait 6");
 		Assert.False (level.panel.activeSelf || level.backgrounds[1].activeSelf);
-		Assert.Equal (0, level.bar.fillAmount);
 		Play (level, "enter start car", "enter 2 car", "wait 3", "exit start car");
 		float fill = level.bar.fillAmount;
 		Play (level, "exit 2 car");
